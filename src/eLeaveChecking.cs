@@ -1,0 +1,69 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Microsoft.VisualBasic;
+
+// Class Definition
+public partial class eLeaveChecking : System.Web.UI.Page {
+
+   /// <summary>
+   /// Handles each row of the remaining-balance grid. The header row must be bound before any data
+   /// row, since it sets the column indexes and visibility flags that the data rows reuse.
+   /// </summary>
+   protected void grdRemainingBalance_RowDataBound(object sender, GridViewRowEventArgs e)
+   {
+      GridViewRow mGridRow = e.Row;
+
+      // if header
+      if (mGridRow.RowType == DataControlRowType.Header)
+      {
+         // Looks up each leave type's column position in this header row, and keeps it in a field
+         // so the data rows that follow use the same indexes.
+         pRemainingVL = GetConstant("VL", e);
+         pRemainingSL = GetConstant("SL", e);
+         pRemainingML = GetConstant("ML", e);
+         pRemainingPL = GetConstant("PL", e);
+         pRemainingSPL = GetConstant("SPL", e);
+         pRemainingEMLL = GetConstant("EMLL", e);
+         pRemainingMCW = GetConstant("MCW", e);
+
+         // A column is shown only if its trimmed, upper-cased header text is in MainDetails. Case
+         // and surrounding spaces in the header therefore don't affect the match.
+         RemainingVL = !MainDetails.Contains(mGridRow.Cells[pRemainingVL].Text.Trim().ToUpper()) == true ? false : true;
+         RemainingSL = !MainDetails.Contains(mGridRow.Cells[pRemainingSL].Text.Trim().ToUpper()) == true ? false : true;
+         RemainingML = !MainDetails.Contains(mGridRow.Cells[pRemainingML].Text.Trim().ToUpper()) == true ? false : true;
+         RemainingPL = !MainDetails.Contains(mGridRow.Cells[pRemainingPL].Text.Trim().ToUpper()) == true ? false : true;
+         RemainingSPL = !MainDetails.Contains(mGridRow.Cells[pRemainingSPL].Text.Trim().ToUpper()) == true ? false : true;
+         RemainingEMLL = !MainDetails.Contains(mGridRow.Cells[pRemainingEMLL].Text.Trim().ToUpper()) == true ? false : true;
+         RemainingMCW = !MainDetails.Contains(mGridRow.Cells[pRemainingMCW].Text.Trim().ToUpper()) == true ? false : true;
+      }
+
+      // Header and data rows get the same visibility and width, so the header cells stay lined up
+      // with the values.
+      if (mGridRow.RowType == DataControlRowType.Header | mGridRow.RowType == DataControlRowType.DataRow)
+      {
+         mGridRow.Cells[pRemainingVL].Visible = RemainingVL;
+         mGridRow.Cells[pRemainingSL].Visible = RemainingSL;
+         mGridRow.Cells[pRemainingML].Visible = RemainingML;
+         mGridRow.Cells[pRemainingPL].Visible = RemainingPL;
+         mGridRow.Cells[pRemainingSPL].Visible = RemainingSPL;
+         mGridRow.Cells[pRemainingEMLL].Visible = RemainingEMLL;
+         mGridRow.Cells[pRemainingMCW].Visible = RemainingMCW;
+
+         mGridRow.Cells[pRemainingVL].Width = 60;
+         mGridRow.Cells[pRemainingSL].Width = 60;
+         mGridRow.Cells[pRemainingML].Width = 60;
+         mGridRow.Cells[pRemainingPL].Width = 60;
+         mGridRow.Cells[pRemainingSPL].Width = 60;
+         mGridRow.Cells[pRemainingEMLL].Width = 60;
+         mGridRow.Cells[pRemainingMCW].Width = 60;
+      }
+      mGridRow = null;
+   }
+}
