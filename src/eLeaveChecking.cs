@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
+using System.Web.Configuration;
 using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -11,6 +13,34 @@ using Microsoft.VisualBasic;
 
 // Class Definition
 public partial class eLeaveChecking : System.Web.UI.Page {
+
+   /// <summary>
+   /// Column index of each leave type in the grid, found on the header row.
+   /// </summary>
+   private int pRemainingVL, pRemainingSL, pRemainingML, pRemainingPL, pRemainingSPL, pRemainingEMLL, pRemainingMCW;
+
+   /// <summary>
+   /// Whether each leave type's column is shown.
+   /// </summary>
+   private bool RemainingVL, RemainingSL, RemainingML, RemainingPL, RemainingSPL, RemainingEMLL, RemainingMCW;
+
+   /// <summary>
+   /// The leave types in force, upper-cased. A list, so that Contains matches whole codes only.
+   /// </summary>
+   private List<string> MainDetails;
+
+   /// <summary>
+   /// Reads the leave types in force and binds the remaining balances to the grid.
+   /// </summary>
+   protected void Page_Load(object sender, EventArgs e)
+   {
+      MainDetails = new List<string>(WebConfigurationManager.AppSettings["MainDetails"].ToUpper().Split(','));
+
+      DataSet mBalances = new DataSet();
+      mBalances.ReadXml(Server.MapPath("~/App_Data/eLeave.xml"));
+      grdRemainingBalance.DataSource = mBalances.Tables[0];
+      grdRemainingBalance.DataBind();
+   }
 
    /// <summary>
    /// Handles each row of the remaining-balance grid. The header row must be bound before any data
@@ -65,5 +95,21 @@ public partial class eLeaveChecking : System.Web.UI.Page {
          mGridRow.Cells[pRemainingMCW].Width = 60;
       }
       mGridRow = null;
+   }
+
+   /// <summary>
+   /// Returns the index of the cell of the header row whose trimmed, upper-cased text is the given
+   /// leave type, or -1 when there is none.
+   /// </summary>
+   private int GetConstant(string pLeaveType, GridViewRowEventArgs e)
+   {
+      for (int i = 0; i < e.Row.Cells.Count; i++)
+      {
+         if (e.Row.Cells[i].Text.Trim().ToUpper() == pLeaveType)
+         {
+            return i;
+         }
+      }
+      return -1;
    }
 }
