@@ -9,7 +9,8 @@ for i in $(seq 60); do page=$(curl -sf http://127.0.0.1:8080/eLeaveChecking.aspx
 w='style="width:60px;"'
 header="<th scope=\"col\">EmpNo</th><th scope=\"col\">Name</th><th scope=\"col\" $w>VL</th><th scope=\"col\" $w>SL</th><th scope=\"col\" $w>SPL</th><th scope=\"col\" $w>EMLL</th>"
 row="<td>E001</td><td>Alice Tan</td><td $w>11</td><td $w>12</td><td $w>15</td><td $w>16</td>"
-if grep -qxF "$header" <<< "${page//$'\t'/}" && grep -qxF "$row" <<< "${page//$'\t'/}" && ! grep -qE '>(ML|PL|MCW|13|14|17)<' <<< "$page"
+page=${page//$'\t'/}
+if grep -qxF "$header" <<< "$page" && grep -qxF "$row" <<< "$page" && ! grep -qE '>(ML|PL|MCW|13|14|17)<' <<< "$page"
 then echo "1 passed, 0 failed"
 else echo "$page"; cat /tmp/eleave-fastcgi.log; echo "0 passed, 1 failed"; exit 1
 fi
