@@ -94,7 +94,6 @@ public partial class eLeaveChecking : System.Web.UI.Page {
          mGridRow.Cells[pRemainingEMLL].Width = 60;
          mGridRow.Cells[pRemainingMCW].Width = 60;
       }
-      mGridRow = null;
    }
 
    /// <summary>
