@@ -76,7 +76,7 @@ public partial class eLeaveChecking : System.Web.UI.Page {
 
       // Header and data rows get the same visibility and width, so the header cells stay lined up
       // with the values.
-      if (mGridRow.RowType == DataControlRowType.Header | mGridRow.RowType == DataControlRowType.DataRow)
+      if (mGridRow.RowType == DataControlRowType.Header || mGridRow.RowType == DataControlRowType.DataRow)
       {
          mGridRow.Cells[pRemainingVL].Visible = RemainingVL;
          mGridRow.Cells[pRemainingSL].Visible = RemainingSL;
