@@ -55,13 +55,13 @@ public partial class eLeaveChecking : System.Web.UI.Page {
       {
          // Looks up each leave type's column position in this header row, and keeps it in a field
          // so the data rows that follow use the same indexes.
-         pRemainingVL = GetConstant("VL", e);
-         pRemainingSL = GetConstant("SL", e);
-         pRemainingML = GetConstant("ML", e);
-         pRemainingPL = GetConstant("PL", e);
-         pRemainingSPL = GetConstant("SPL", e);
-         pRemainingEMLL = GetConstant("EMLL", e);
-         pRemainingMCW = GetConstant("MCW", e);
+         pRemainingVL = GetColumnIndex("VL", e);
+         pRemainingSL = GetColumnIndex("SL", e);
+         pRemainingML = GetColumnIndex("ML", e);
+         pRemainingPL = GetColumnIndex("PL", e);
+         pRemainingSPL = GetColumnIndex("SPL", e);
+         pRemainingEMLL = GetColumnIndex("EMLL", e);
+         pRemainingMCW = GetColumnIndex("MCW", e);
 
          // A column is shown only if its trimmed, upper-cased header text is in MainDetails. Case
          // and surrounding spaces in the header therefore don't affect the match.
@@ -100,7 +100,7 @@ public partial class eLeaveChecking : System.Web.UI.Page {
    /// Returns the index of the cell of the header row whose trimmed, upper-cased text is the given
    /// leave type, or -1 when there is none.
    /// </summary>
-   private int GetConstant(string pLeaveType, GridViewRowEventArgs e)
+   private int GetColumnIndex(string pLeaveType, GridViewRowEventArgs e)
    {
       for (int i = 0; i < e.Row.Cells.Count; i++)
       {
